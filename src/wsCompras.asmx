@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsCompras.asmx.cs" Class="RetailWS.wsCompras" %>

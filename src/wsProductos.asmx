@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsProductos.asmx.cs" Class="RetailWS.wsProductos" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsPromociones.asmx.cs" Class="RetailWS.wsPromociones" %>

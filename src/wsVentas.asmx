@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsVentas.asmx.cs" Class="RetailWS.wsVentas" %>
