@@ -2,9 +2,6 @@ using System.Collections.Generic;
 
 namespace RetailWSLogica
 {
-    /// <summary>
-    /// Plan de compra y escalas de compra de un producto.
-    /// </summary>
     public class clsCompraWS
     {
         public int PRD_ID { get; set; }
@@ -19,11 +16,9 @@ namespace RetailWSLogica
 
         public static List<clsCompraWS> funSelectPlan(string strPrdID)
         {
-            return clsDatos.funSelect<clsCompraWS>(@"SELECT *, CASE WHEN INV_EXISTENCIA_ACTUAL < PRD_MINIMO
-                THEN PRD_MAXIMO - INV_EXISTENCIA_ACTUAL ELSE 0 END AS PRD_CANTIDAD_COMPRA
+            return clsDatos.funSelect<clsCompraWS>(@"SELECT *, CASE WHEN INV_EXISTENCIA_ACTUAL < PRD_MINIMO THEN PRD_MAXIMO - INV_EXISTENCIA_ACTUAL ELSE 0 END AS PRD_CANTIDAD_COMPRA
                 FROM (SELECT PRD_ID, PRD_DESCRIPCION, PRD_MINIMO, PRD_MAXIMO, (SELECT IFNULL(SUM(INV_EXISTENCIA_ACTUAL), 0)
-                FROM INVENTARIO JOIN PRODUCTO_UNIDAD ON PRU_ID = INV_PRU_ID WHERE PRU_PRD_ID = PRD_ID) AS INV_EXISTENCIA_ACTUAL
-                FROM PRODUCTO WHERE PRD_ID = @strPrdID)", new { strPrdID });
+                FROM INVENTARIO JOIN PRODUCTO_UNIDAD ON PRU_ID = INV_PRU_ID WHERE PRU_PRD_ID = PRD_ID) AS INV_EXISTENCIA_ACTUAL FROM PRODUCTO WHERE PRD_ID = @strPrdID)", new { strPrdID });
         }
 
         public static List<clsCompraWS> funSelectEscalas(int intPrdID)

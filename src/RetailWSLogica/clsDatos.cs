@@ -8,10 +8,7 @@ using System.Reflection;
 
 namespace RetailWSLogica
 {
-    /// <summary>
-    /// Acceso a la base de datos (cadena de conexión "RetailWS" del Web.config) para todas las clases de lógica:
-    /// ejecuta SQL con los parámetros @nombre que son las propiedades de objParametros y llena listas por nombre de columna.
-    /// </summary>
+    /// <summary>SQL sobre la conexión "RetailWS": parámetros @propiedad de objParametros (texto vacío: NULL), columnas a propiedades.</summary>
     public static class clsDatos
     {
         public static List<T> funSelect<T>(string strSql, object objParametros) where T : new()
@@ -57,7 +54,7 @@ namespace RetailWSLogica
                 object objValor = objPropiedad.GetValue(objParametros);
                 DbParameter objParametro = objComando.CreateParameter();
                 objParametro.ParameterName = "@" + objPropiedad.Name;
-                objParametro.Value = objValor is DateTime datValor ? datValor.ToString("yyyy-MM-dd HH:mm:ss") : objValor ?? DBNull.Value;
+                objParametro.Value = objValor is DateTime datValor ? datValor.ToString("yyyy-MM-dd HH:mm:ss") : objValor == null || "".Equals(objValor) ? DBNull.Value : objValor;
                 objComando.Parameters.Add(objParametro);
             }
             return objComando;

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 
 namespace RetailWSLogica
 {
-    /// <summary>
-    /// Pedidos de compra y su estado de transmisión.
-    /// </summary>
     public class clsPedidoWS
     {
         public int PED_ID { get; set; }
-        public int PED_EMP_ID { get; set; }
         public string PED_TIPO { get; set; }
         public string PED_ESTADO { get; set; }
         public string PED_NUMERO { get; set; }
@@ -19,8 +15,8 @@ namespace RetailWSLogica
         public static List<clsPedidoWS> funSelectCompra(string strTipo, string strEstado, int intIdPedido, string strPedido, int intEmpresa)
         {
             return clsDatos.funSelect<clsPedidoWS>(@"SELECT * FROM PEDIDO WHERE PED_EMP_ID = @intEmpresa
-                AND (IFNULL(@strTipo, '') = '' OR PED_TIPO = @strTipo) AND (IFNULL(@strEstado, '') = '' OR PED_ESTADO = @strEstado)
-                AND (@intIdPedido < 1 OR PED_ID = @intIdPedido) AND (IFNULL(@strPedido, '') = '' OR PED_NUMERO = @strPedido) ORDER BY PED_ID",
+                AND (@strTipo IS NULL OR PED_TIPO = @strTipo) AND (@strEstado IS NULL OR PED_ESTADO = @strEstado)
+                AND (@intIdPedido < 1 OR PED_ID = @intIdPedido) AND (@strPedido IS NULL OR PED_NUMERO = @strPedido) ORDER BY PED_ID",
                 new { strTipo, strEstado, intIdPedido, strPedido, intEmpresa });
         }
 

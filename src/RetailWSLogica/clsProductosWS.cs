@@ -2,9 +2,6 @@ using System.Collections.Generic;
 
 namespace RetailWSLogica
 {
-    /// <summary>
-    /// Productos con precio y existencia, tipos de producto y marcas.
-    /// </summary>
     public class clsProductosWS
     {
         public int PRD_ID { get; set; }
@@ -22,8 +19,7 @@ namespace RetailWSLogica
         public static List<clsProductosWS> funSelectPorParametro(string strFiltro, string strParametro, int intIdEmpresa, int intIdConvenio, int intIdCaja, int intIdSucursal)
         {
             return clsDatos.funSelect<clsProductosWS>(@"SELECT PRD_ID, PRD_CODIGO, PRD_CODIGO_BARRAS, PRD_DESCRIPCION, PRD_PRECIO,
-                PRD_PRECIO * (100.0 - IFNULL(CNV_DESCUENTO, 0)) / 100 AS PRD_PRECIO_CONVENIO,
-                (SELECT IFNULL(SUM(INV_EXISTENCIA_ACTUAL), 0) FROM INVENTARIO JOIN PRODUCTO_UNIDAD ON PRU_ID = INV_PRU_ID
+                PRD_PRECIO * (100.0 - IFNULL(CNV_DESCUENTO, 0)) / 100 AS PRD_PRECIO_CONVENIO, (SELECT IFNULL(SUM(INV_EXISTENCIA_ACTUAL), 0) FROM INVENTARIO JOIN PRODUCTO_UNIDAD ON PRU_ID = INV_PRU_ID
                  WHERE PRU_PRD_ID = PRD_ID AND INV_EMP_ID = PRD_EMP_ID AND (@intIdSucursal < 1 OR INV_BOD_ID = @intIdSucursal)) AS INV_EXISTENCIA_ACTUAL
                 FROM PRODUCTO LEFT JOIN CONVENIO ON CNV_ID = @intIdConvenio AND CNV_EMP_ID = PRD_EMP_ID
                 WHERE PRD_EMP_ID = @intIdEmpresa AND CASE @strFiltro WHEN 'CODIGO' THEN PRD_CODIGO = @strParametro
@@ -33,8 +29,7 @@ namespace RetailWSLogica
 
         public static List<clsProductosWS> funSelectPrecios(int intTipoProducto, int intIdMarca, int intIdEmpresa)
         {
-            return clsDatos.funSelect<clsProductosWS>(@"SELECT PRD_ID, PRD_CODIGO, PRD_CODIGO_BARRAS, PRD_DESCRIPCION, PRD_PRECIO,
-                TIP_ID, TIP_DESCRIPCION, MAR_ID, MAR_DESCRIPCION
+            return clsDatos.funSelect<clsProductosWS>(@"SELECT PRD_ID, PRD_CODIGO, PRD_CODIGO_BARRAS, PRD_DESCRIPCION, PRD_PRECIO, TIP_ID, TIP_DESCRIPCION, MAR_ID, MAR_DESCRIPCION
                 FROM PRODUCTO LEFT JOIN TIPO_PRODUCTO ON TIP_ID = PRD_TIP_ID LEFT JOIN MARCA ON MAR_ID = PRD_MAR_ID
                 WHERE PRD_EMP_ID = @intIdEmpresa AND (@intTipoProducto < 1 OR PRD_TIP_ID = @intTipoProducto)
                 AND (@intIdMarca < 1 OR PRD_MAR_ID = @intIdMarca)", new { intTipoProducto, intIdMarca, intIdEmpresa });

@@ -2,9 +2,6 @@ using System;
 
 namespace RetailWSLogica
 {
-    /// <summary>
-    /// Configuración de promociones de la empresa.
-    /// </summary>
     public static class clsPromocionesWS
     {
         public static int funSelectPromoAut(int intEmpId)

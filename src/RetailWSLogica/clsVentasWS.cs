@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 namespace RetailWSLogica
 {
-    /// <summary>
-    /// Ventas por fecha y vendedor.
-    /// </summary>
     public class clsVentasWS
     {
         public int VEN_ID { get; set; }
@@ -16,10 +13,8 @@ namespace RetailWSLogica
 
         public static List<clsVentasWS> funVentas(string strDesde, string strHasta, string strFiltro, int intIdEmpresa)
         {
-            return clsDatos.funSelect<clsVentasWS>(@"SELECT VEN_ID, VEN_FECHA, TER_ID, TER_NOMBRE, VEN_TOTAL
-                FROM VENTA JOIN VENDEDOR ON TER_ID = VEN_TER_ID
-                WHERE VEN_EMP_ID = @intIdEmpresa AND date(VEN_FECHA) BETWEEN date(@strDesde) AND date(@strHasta)
-                AND (IFNULL(@strFiltro, '') = '' OR VEN_TER_ID = @strFiltro) ORDER BY VEN_FECHA",
+            return clsDatos.funSelect<clsVentasWS>(@"SELECT VEN_ID, VEN_FECHA, TER_ID, TER_NOMBRE, VEN_TOTAL FROM VENTA JOIN VENDEDOR ON TER_ID = VEN_TER_ID
+                WHERE VEN_EMP_ID = @intIdEmpresa AND date(VEN_FECHA) BETWEEN date(@strDesde) AND date(@strHasta) AND (@strFiltro IS NULL OR VEN_TER_ID = @strFiltro) ORDER BY VEN_FECHA",
                 new { strDesde, strHasta, strFiltro, intIdEmpresa });
         }
 

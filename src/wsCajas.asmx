@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsCajas.asmx.cs" Class="RetailWS.wsCajas" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsComercial.asmx.cs" Class="RetailWS.wsComercial" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="wsTransferencias.asmx.cs" Class="RetailWS.wsTransferencias" %>
