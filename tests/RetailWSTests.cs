@@ -8,12 +8,12 @@ namespace RetailWS.Tests
         static readonly HttpClient objCliente = new HttpClient { BaseAddress = new Uri(Environment.GetEnvironmentVariable("RETAILWS_URL") + "/") };
         static readonly XNamespace ns = "http://tempuri.org/";
 
-        // strMetodo: "wsX.funY"; strArgumentos: "name=value&…", a left-out argument is null.
+        // strMetodo: "wsX.funY"; strArgumentos: "name=value&…", a name alone is sent as nil, a left-out argument is null too.
         static XElement Llamar(string strMetodo, string strArgumentos)
         {
             string[] arrMetodo = strMetodo.Split('.');
-            string strCuerpo = string.Concat(strArgumentos.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(a => a.Split('=')).Select(a => $"<{a[0]}>{a[1]}</{a[0]}>"));
-            StringContent objPedido = new StringContent($"<Envelope xmlns=\"http://schemas.xmlsoap.org/soap/envelope/\"><Body><{arrMetodo[1]} xmlns=\"{ns}\">{strCuerpo}</{arrMetodo[1]}></Body></Envelope>", Encoding.UTF8, "text/xml");
+            string strCuerpo = string.Concat(strArgumentos.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(a => a.Split('=')).Select(a => a.Length < 2 ? $"<{a[0]} xsi:nil=\"true\"/>" : $"<{a[0]}>{a[1]}</{a[0]}>"));
+            StringContent objPedido = new StringContent($"<Envelope xmlns=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><Body><{arrMetodo[1]} xmlns=\"{ns}\">{strCuerpo}</{arrMetodo[1]}></Body></Envelope>", Encoding.UTF8, "text/xml");
             objPedido.Headers.Add("SOAPAction", $"\"{ns}{arrMetodo[1]}\"");
             HttpResponseMessage objRespuesta = objCliente.PostAsync(arrMetodo[0] + ".asmx", objPedido).Result;
             string strXml = objRespuesta.Content.ReadAsStringAsync().Result;
@@ -54,13 +54,13 @@ namespace RetailWS.Tests
         [InlineData("wsCompras.funSelectDetalle", "intIdPedido=1&intEmpresa=1", "PRD_CODIGO DPE_CANTIDAD", "P001,P002 24,12")]
         [InlineData("wsCajas.funReporteDetalleMovimiento", "intEmpId=1&intCajaId=1&varUsuario=ana&datFecha=2026-12-01&datFechaHasta=2026-12-02&varTipoMovimiento=INGRESO",
             "MCA_NUMERO_DOCUMENTO", "F-1,F-2")]
-        [InlineData("wsCajas.funReporteDetalleDocumento", "intCierreId=7&intTPA=1", "MCA_NUMERO_DOCUMENTO", "F-1,NC-1")]
+        [InlineData("wsCajas.funReporteDetalleDocumento", "intCierreId=7&intEmpId&intTPA=1&intCajaId&datFecha&datFechaHasta", "MCA_NUMERO_DOCUMENTO", "F-1,NC-1")]
         [InlineData("wsCajas.funReporteResumen", "datFecha=2026-12-01&datFechaHasta=2026-12-02", "MCA_TIPO_MOVIMIENTO TPA_ID MCA_VALOR", "INGRESO,INGRESO,EGRESO 1,2,1 32,35,5")]
         [InlineData("wsCajas.funSelectResumenAgrDis", "intCajaId=1&datFecha=2026-12-01&datFechaHasta=2026-12-03&varTipoCuadre=INGRESO", "TPD_ID TPA_ID MCA_VALOR", "1,1 1,2 60,35")]
         [InlineData("wsCajas.funSelectUsuarios", "", "USU_NOMBRE", "Ana Torres,Luis Vera")]
         [InlineData("wsCajas.funSelectCajas", "strUsuario=luis", "CAJ_ID CAJ_DESCRIPCION", "2 Caja 2")]
         [InlineData("wsComercial.funSelectVendedores", "", "TER_ID", "1,2")]
-        [InlineData("wsComercial.funSelectCombo", "intVendedorId=1&intEmpId=1", "PRT_ID", "1")]
+        [InlineData("wsComercial.funSelectCombo", "intVendedorId=1&intEmpId=1", "PRT_ID", "1"), InlineData("wsComercial.funSelectCombo", "intVendedorId&intEmpId=1", "PRT_ID", "1,2")]
         [InlineData("wsComercial.funSelectComboComisiones", "intVendedorId=2&intEmpId=1", "COM_PORCENTAJE", "3")]
         [InlineData("wsComercial.funSelect", "intPresupId=1&intEmpId=1", "PRT_DESCRIPCION", "Metas 2026")]
         [InlineData("wsComercial.funSelect", "intPresupId=1&intEmpId=2", "PRT_DESCRIPCION", "nil")]
