@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.Reflection;
@@ -14,7 +13,9 @@ namespace RetailWSLogica
         public static List<T> funSelect<T>(string strSql, object objParametros) where T : new()
         {
             List<T> lstResult = new List<T>();
-            using (DbDataReader objLector = funComando(strSql, objParametros).ExecuteReader(CommandBehavior.CloseConnection))
+            using (DbCommand objComando = funComando(strSql, objParametros))
+            using (objComando.Connection)
+            using (DbDataReader objLector = objComando.ExecuteReader())
             {
                 while (objLector.Read())
                 {
