@@ -45,9 +45,9 @@ namespace RetailWS
         {
             try
             {
-                List<clsReporteCaja> dtResult = new List<clsReporteCaja>();
-                dtResult = clsReporteCaja.funSelectDetalleDocumento(intCierreId: intCierreId, intEmpId: null,  intTPD: intTPD, intTPA: intTPA, intCajaId: intCajaId, varUsuario: varUsuario, datFecha: datFecha, datFechaHasta: datFechaHasta);
-                return dtResult;
+                List<clsReporteCaja> lstResult = new List<clsReporteCaja>();
+                lstResult = clsReporteCaja.funSelectDetalleDocumento(intCierreId: intCierreId, intEmpId: null,  intTPD: intTPD, intTPA: intTPA, intCajaId: intCajaId, varUsuario: varUsuario, datFecha: datFecha, datFechaHasta: datFechaHasta);
+                return lstResult;
             }
             catch (Exception ex)
             {
@@ -60,9 +60,9 @@ namespace RetailWS
         {
             try
             {
-                List<clsReporteCaja> dtResult = new List<clsReporteCaja>();
-                dtResult = clsReporteCaja.funSelectResumen(null, intCajaId, varUsuario, varTipoCuadre, datFecha, datFechaHasta);
-                return dtResult;
+                List<clsReporteCaja> lstResult = new List<clsReporteCaja>();
+                lstResult = clsReporteCaja.funSelectResumen(null, intCajaId, varUsuario, varTipoCuadre, datFecha, datFechaHasta);
+                return lstResult;
             }
             catch (Exception ex)
             {
@@ -75,9 +75,9 @@ namespace RetailWS
         {
             try
             {
-                List<clsReporteCaja> dtResult = new List<clsReporteCaja>();
-                dtResult = clsReporteCaja.funSelectResumenAgrDis(intEmpId: null, intCajaId: intCajaId, varUsuario: varUsuario, varTipoCuadre: varTipoCuadre, datFecha: datFecha, datFechaHasta: datFechaHasta);
-                return dtResult;
+                List<clsReporteCaja> lstResult = new List<clsReporteCaja>();
+                lstResult = clsReporteCaja.funSelectResumenAgrDis(intEmpId: null, intCajaId: intCajaId, varUsuario: varUsuario, varTipoCuadre: varTipoCuadre, datFecha: datFecha, datFechaHasta: datFechaHasta);
+                return lstResult;
             }
             catch (Exception ex)
             {
@@ -90,9 +90,9 @@ namespace RetailWS
         {
             try
             {
-                List<clsUsuario> dtResult = new List<clsUsuario>();
-                dtResult = clsReporteCaja.funSelectUsuariosCaja(null, "");
-                return dtResult;
+                List<clsUsuario> lstResult = new List<clsUsuario>();
+                lstResult = clsReporteCaja.funSelectUsuariosCaja(null, "");
+                return lstResult;
             }
             catch (Exception ex)
             {
@@ -105,9 +105,9 @@ namespace RetailWS
         {
             try
             {
-                List<clsCaja> dtResult = new List<clsCaja>();
-                dtResult = clsCaja.funSelectCajaCombo(null, strUsuario, "SELECT TODOS");
-                return dtResult;
+                List<clsCaja> lstResult = new List<clsCaja>();
+                lstResult = clsCaja.funSelectCajaCombo(null, strUsuario, "SELECT TODOS");
+                return lstResult;
             }
             catch (Exception ex)
             {
