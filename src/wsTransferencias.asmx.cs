@@ -183,9 +183,9 @@ namespace RetailWS
         {
             try
             {
-                clsCategoria lstResult = new clsCategoria();
-                lstResult = clsCategoria.funSelectUnoByID(intID.ToString(), intEmpresa);
-                return lstResult;
+                clsCategoria objResult = new clsCategoria();
+                objResult = clsCategoria.funSelectUnoByID(intID.ToString(), intEmpresa);
+                return objResult;
             }
             catch (Exception ex)
             {
